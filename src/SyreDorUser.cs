@@ -1,0 +1,7 @@
+namespace Obsalin
+{
+    public class SyreDorUser
+    {
+        public SyreDorUserData data { get; set; }
+    }
+}
