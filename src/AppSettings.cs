@@ -1,6 +1,3 @@
-using Serenity;
-using SunnyUI;
-
 namespace Obsalin
 {
     public class AppSettings

@@ -26,7 +26,7 @@ namespace Obsalin
                 var Total = Session.Targets.Count;
                 _ = Invoke(new Action(() =>
                 {
-                    Progres.Maximum = Total * 100;
+                    Progres.Maximum = Total;
                     Progres.Value = 0;
                 }));
                 step = 2;
