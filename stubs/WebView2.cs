@@ -111,7 +111,7 @@ namespace Microsoft.Web.WebView2.Core
     {
         public CoreWebView2WebResourceResponse CreateWebResourceResponse(Stream content, int statusCode, string reasonPhrase, string headers)
         {
-            return new CoreWebView2WebResourceResponse { Content = content, StatusCode = statusCode, ReasonPhrase = reasonPhrase };
+            return new CoreWebView2WebResourceResponse { Content = content, StatusCode = statusCode };
         }
     }
 
@@ -119,7 +119,6 @@ namespace Microsoft.Web.WebView2.Core
     {
         public Stream Content { get; set; }
         public int StatusCode { get; set; }
-        public string ReasonPhrase { get; set; }
     }
 
     public class CoreWebView2WebResourceRequest
