@@ -178,7 +178,7 @@ namespace Obsalin
                             var phone = item.Phone2;
                             if (!Regex.IsMatch(phone, "^\\+" + phoneInitial + "ߍ߯" + phoneInitial))
                             {
-                                var regexRep = "+" + phoneInitial.Replace("호", "").Length + "藚";
+                                var regexRep = "\\+" + phoneInitial.Replace("호", "").Length + "藚";
                                 var realPA = Regex.Replace(item.Phone2, regexRep, "");
                                 item.Phone2 = $"{phoneInitial}{realPA}";
                             }
@@ -213,7 +213,7 @@ namespace Obsalin
                             step = 26;
                             Session.Targets.RemoveAll(x => x.ExtId == item.ExtId);
                             Result.AddData(item);
-                            Session.LastUpdate = DateTime.Now;
+                            Session.LastUpdate = DateTime.UtcNow;
                             SaveSession(false);
                             FrmMenu.UpdateCount(Account, Result.Datas.Count.ToString());
                             step = 27;
@@ -238,7 +238,7 @@ namespace Obsalin
                 StopScrape();
                 timerSaveSetting.Enabled = false;
                 Session.LastProcess = "";
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
                 SaveSession(false);
 
                 step = 24;

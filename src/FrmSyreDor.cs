@@ -55,7 +55,7 @@ namespace Obsalin
             Progres.Visible = false;
             BtnExportToExcel.Visible = Result.Datas.Count > 0;
             timerSaveSetting.Enabled = timerSaveToDb.Enabled = false;
-            Session.LastUpdate = DateTime.Now;
+            Session.LastUpdate = DateTime.UtcNow;
             SaveSession(false);
         }
         private void AdvanceProgress() => Progres.Value++;

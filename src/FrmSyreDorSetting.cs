@@ -134,7 +134,7 @@ namespace Obsalin
             IsSaveOnlyHasPhone.Text = _t.IsSaveOnlyHasPhone;
 
             LblInterval.Text = _t.Interval;
-            LblIntervalList.Text = _t.GetDetail;
+            LblIntervalList.Text = _t.GetList;
             LblIntervalNextPage.Text = _t.NextPage;
             LblIntervalDetail.Text = _t.GetDetail;
             LblSecond1.Text = _t.Seconds;

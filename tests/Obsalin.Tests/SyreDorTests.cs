@@ -54,18 +54,20 @@ namespace Obsalin.Tests
             {
                 var session = Session(0, "a", "b", "dup");
                 session.Results.Add(new Lead { ExtId = "dup" });
+                // A phone text that gives a second phone number.
+                session.Targets.Add(new LeadTarget { ExtId = "two", Url = Page("two", "<a href='tel:1'>555 1\u74DC555 2</a>") });
                 var (menu, tool) = await Open(session);
                 Ui.Find<Button>(tool, "BtnProses").PerformClick();
                 await CloseCompletionDialog();
 
                 var saved = Saved();
-                Assert.Equal(new[] { "dup", "a", "b" }, saved.Results.Select(x => x.ExtId));
+                Assert.Equal(new[] { "dup", "a", "b", "two" }, saved.Results.Select(x => x.ExtId));
                 Assert.Empty(saved.Targets);
                 var lead = saved.Results[2];
                 Assert.Equal(("Seller b", "+1 555 123 4567", "b@example.com"), (lead.Username, lead.Phone, lead.Email));
-                Assert.Equal("3", Ui.Find<ListView>(menu, "ListSessions").Items[0].SubItems[1].Text);
+                Assert.Equal("4", Ui.Find<ListView>(menu, "ListSessions").Items[0].SubItems[1].Text);
                 var bar = Ui.Find<ProgressBar>(tool, "Progres");
-                Assert.Equal((3, 2), (bar.Maximum, bar.Value));
+                Assert.Equal((4, 3), (bar.Maximum, bar.Value));
                 Assert.Equal("SyreDor has completed the process.", tool.Session.Logs.Last().Message);
                 tool.Close();
                 menu.Close();
