@@ -26,17 +26,17 @@ namespace Obsalin
             LblInterval = new UILabel();
             LblIntervalList = new UILabel();
             IntervalListMin = new UITextBox();
-            uiLabel11 = new UILabel();
+            LblIntervalListTo = new UILabel();
             IntervalListMax = new UITextBox();
             LblSecond1 = new UILabel();
             LblIntervalNextPage = new UILabel();
             IntervalNextPageMin = new UITextBox();
-            uiLabel7 = new UILabel();
+            LblIntervalNextPageTo = new UILabel();
             IntervalNextPageMax = new UITextBox();
             LblSecond2 = new UILabel();
             LblIntervalDetail = new UILabel();
             IntervalDetailMin = new UITextBox();
-            uiLabel1 = new UILabel();
+            LblIntervalDetailTo = new UILabel();
             IntervalDetailMax = new UITextBox();
             LblSecond3 = new UILabel();
             BtnReset = new UISymbolButton();
@@ -54,7 +54,7 @@ namespace Obsalin
             Tab1.Name = "Tab1";
             Tab1.Size = new Size(500, 458);
             // TabOptions
-            TabOptions.Controls.AddRange(new Control[] { LblLogin, LblUsername, Username, LblPassword, Password, LblOptions, LblPhoneFormat, PhoneFormat, LblFilterPhoneInitial, FilterPhoneInitial, FilterPhoneInitialInfo, IsSaveOnlyHasPhone, LblInterval, LblIntervalList, IntervalListMin, uiLabel11, IntervalListMax, LblSecond1, LblIntervalNextPage, IntervalNextPageMin, uiLabel7, IntervalNextPageMax, LblSecond2, LblIntervalDetail, IntervalDetailMin, uiLabel1, IntervalDetailMax, LblSecond3, BtnReset });
+            TabOptions.Controls.AddRange(new Control[] { LblLogin, LblUsername, Username, LblPassword, Password, LblOptions, LblPhoneFormat, PhoneFormat, LblFilterPhoneInitial, FilterPhoneInitial, FilterPhoneInitialInfo, IsSaveOnlyHasPhone, LblInterval, LblIntervalList, IntervalListMin, LblIntervalListTo, IntervalListMax, LblSecond1, LblIntervalNextPage, IntervalNextPageMin, LblIntervalNextPageTo, IntervalNextPageMax, LblSecond2, LblIntervalDetail, IntervalDetailMin, LblIntervalDetailTo, IntervalDetailMax, LblSecond3, BtnReset });
             TabOptions.Name = "TabOptions";
             // TabFilters
             TabFilters.Controls.AddRange(new Control[] { LblFilterUrls, FilterUrls });
@@ -112,10 +112,10 @@ namespace Obsalin
             IntervalListMin.Location = new Point(140, 282);
             IntervalListMin.Name = "IntervalListMin";
             IntervalListMin.Size = new Size(50, 23);
-            uiLabel11.Location = new Point(195, 285);
-            uiLabel11.Name = "uiLabel11";
-            uiLabel11.Size = new Size(15, 23);
-            uiLabel11.Text = "-";
+            LblIntervalListTo.Location = new Point(195, 285);
+            LblIntervalListTo.Name = "LblIntervalListTo";
+            LblIntervalListTo.Size = new Size(15, 23);
+            LblIntervalListTo.Text = "-";
             IntervalListMax.Location = new Point(215, 282);
             IntervalListMax.Name = "IntervalListMax";
             IntervalListMax.Size = new Size(50, 23);
@@ -128,10 +128,10 @@ namespace Obsalin
             IntervalNextPageMin.Location = new Point(140, 312);
             IntervalNextPageMin.Name = "IntervalNextPageMin";
             IntervalNextPageMin.Size = new Size(50, 23);
-            uiLabel7.Location = new Point(195, 315);
-            uiLabel7.Name = "uiLabel7";
-            uiLabel7.Size = new Size(15, 23);
-            uiLabel7.Text = "-";
+            LblIntervalNextPageTo.Location = new Point(195, 315);
+            LblIntervalNextPageTo.Name = "LblIntervalNextPageTo";
+            LblIntervalNextPageTo.Size = new Size(15, 23);
+            LblIntervalNextPageTo.Text = "-";
             IntervalNextPageMax.Location = new Point(215, 312);
             IntervalNextPageMax.Name = "IntervalNextPageMax";
             IntervalNextPageMax.Size = new Size(50, 23);
@@ -144,10 +144,10 @@ namespace Obsalin
             IntervalDetailMin.Location = new Point(140, 342);
             IntervalDetailMin.Name = "IntervalDetailMin";
             IntervalDetailMin.Size = new Size(50, 23);
-            uiLabel1.Location = new Point(195, 345);
-            uiLabel1.Name = "uiLabel1";
-            uiLabel1.Size = new Size(15, 23);
-            uiLabel1.Text = "-";
+            LblIntervalDetailTo.Location = new Point(195, 345);
+            LblIntervalDetailTo.Name = "LblIntervalDetailTo";
+            LblIntervalDetailTo.Size = new Size(15, 23);
+            LblIntervalDetailTo.Text = "-";
             IntervalDetailMax.Location = new Point(215, 342);
             IntervalDetailMax.Name = "IntervalDetailMax";
             IntervalDetailMax.Size = new Size(50, 23);

@@ -12,7 +12,7 @@ namespace Obsalin
         #region Fields
 
         AppSession Session;
-        bool SdhInit = false;
+        bool Initialized;
 
         private System.ComponentModel.IContainer components = null;
         private UITabControl Tab1;
@@ -23,14 +23,14 @@ namespace Obsalin
         private UILabel LblSecond1;
         private UITextBox IntervalListMin;
         private UILabel LblIntervalList;
-        private UILabel uiLabel11;
+        private UILabel LblIntervalListTo;
         private UITextBox IntervalListMax;
-        private UILabel uiLabel7;
+        private UILabel LblIntervalNextPageTo;
         private UITextBox IntervalNextPageMax;
         private UILabel LblSecond2;
         private UITextBox IntervalNextPageMin;
         private UILabel LblIntervalNextPage;
-        private UILabel uiLabel1;
+        private UILabel LblIntervalDetailTo;
         private UITextBox IntervalDetailMax;
         private UILabel LblSecond3;
         private UITextBox IntervalDetailMin;
@@ -69,33 +69,27 @@ namespace Obsalin
         private void PhoneFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
             Session.Cfg.PhoneFormat = PhoneFormat.Text;
-            if (SdhInit) SetFilterPhoneInitial();
-            return;
+            if (Initialized) SetFilterPhoneInitial();
         }
         private void FrmSyreDorSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
-            SdhInit = true;
+            Initialized = true;
             SetFilterPhoneInitial();
-            return;
         }
 
         private void BtnReset_Click(object sender, EventArgs e)
         {
-            var cfg = new AppSettings();
-            SetCfg(cfg);
-            return;
+            SetCfg(new AppSettings());
         }
 
         private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
         {
             Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
-            return;
         }
         private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
         {
-            if (SdhInit) SetFilterPhoneInitial();
-            return;
+            if (Initialized) SetFilterPhoneInitial();
         }
         public void SetCfg(AppSettings cfg)
         {
@@ -144,12 +138,10 @@ namespace Obsalin
             LblFilterUrls.Text = _t.FilterBlockedUrls;
 
             BtnReset.Text = _t.ResetDefault;
-
-            return;
         }
         public void SetFilterPhoneInitial()
         {
-            var p0 = Module1.SERT("♺♧♣♩☩☩", 281617997);
+            var info = Module1.SERT("♺♧♣♩☩☩", 281617997);
 
             try
             {
@@ -157,24 +149,21 @@ namespace Obsalin
 
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
 
-                string p1 = null, p2;
-                string[] lis;
-                var li = new List<string>();
+                var samples = new List<string>();
 
                 if (string.IsNullOrEmpty(PhoneFormat.Text) == false && string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
                 {
-                    p1 = StringHelper.GetBetween(PhoneFormat.Text, Module1.SERT("箠", 311982980), Module1.SERT("댂", 36614951));
+                    var phoneInitial = StringHelper.GetBetween(PhoneFormat.Text, Module1.SERT("箠", 311982980), Module1.SERT("댂", 36614951));
                     if(string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
                     {
-                        p2 = FilterPhoneInitial.Text;
-                        lis = p2.Split(Module1.SERT("䝁", 33310582), StringSplitOptions.None);
+                        var initials = FilterPhoneInitial.Text.Split(Module1.SERT("䝁", 33310582), StringSplitOptions.None);
 
-                        foreach (var li1 in lis)
+                        foreach (var initial in initials)
                         {
-                            li.Add(p1 + li1 + Module1.SERT("켶켶", 1906822986));
+                            samples.Add(phoneInitial + initial + Module1.SERT("켶켶", 1906822986));
                         }
 
-                        p0 = string.Join(Module1.SERT("껃껏", 2078912235), li);
+                        info = string.Join(Module1.SERT("껃껏", 2078912235), samples);
                     }
                 }
             }
@@ -183,8 +172,7 @@ namespace Obsalin
                 App.Debug(Module1.SERT("", 269856006) + ex.Message, Module1.SERT("\uE7CB\uE7FC\uE7FC\uE7E1\uE7FC", 565438346));
             }
 
-            FilterPhoneInitialInfo.Text = p0 + Module1.SERT("襠襮", 1397655882) + BaseConfig<ButtonLabels>.Current.PhoneInitial;
-            return;
+            FilterPhoneInitialInfo.Text = info + Module1.SERT("襠襮", 1397655882) + BaseConfig<ButtonLabels>.Current.PhoneInitial;
         }
 
         protected override void Dispose(bool disposing)
