@@ -63,7 +63,7 @@ namespace Obsalin
                             if (item.Phone.Contains("瓜"))
                             {
                                 item.Phone = item.Phone.GetBefore("ꠦ");
-                                item.Phone2 = StringEx.SplitLast(item.Phone, "놂", false);
+                                item.Phone2 = item.Phone.SplitLast("놂", false);
                             }
                         }
                         else
@@ -96,7 +96,7 @@ namespace Obsalin
                             {
                                 var nameText = await itemLink.EvaluateFunctionAsync<string>("㊢㋺㋹㊢㋩㊮㊩㊩㊢㊵㊓㊢㊿㊳", new object[] { itemLink });
                                 item.Name = StringHelper.GetBetween(nameText.ReplaceByEmpty("റ"), "", "");
-                                item.Username = StringEx.SplitLast(nameText.ReplaceByEmpty("荑"), " ", false);
+                                item.Username = nameText.ReplaceByEmpty("荑").SplitLast(" ", false);
                             }
                         }
                         step = 14;
@@ -105,8 +105,8 @@ namespace Obsalin
                         if (inputEmail != null)
                         {
                             item.Email = await inputEmail.EvaluateFunctionAsync<string>("e => e.innerText", new object[] { inputEmail });
-                            item.Email = Extensions.ReplaceByEmpty(item.Email, "쎚");
-                            item.Email = Extensions.GetAfter(item.Email, "");
+                            item.Email = item.Email.ReplaceByEmpty("쎚");
+                            item.Email = item.Email.GetAfter("");
                         }
                         else
                         {
@@ -114,7 +114,7 @@ namespace Obsalin
                             if (emailLink != null)
                             {
                                 item.Email = await emailLink.EvaluateFunctionAsync<string>("e => e.innerText", new object[] { emailLink });
-                                item.Email = StringEx.SplitFirst(item.Email, "", false)
+                                item.Email = item.Email.SplitFirst("", false)
                                     .GetAfter("")
                                     .ReplaceByEmpty("ꙄꙆꙝꙆꙃꘁꙎꙃꙚꙂꙆꙁꙀꙙ꙯ꙜꙆꙃꙙꙊꙝꙜꙛꙎꙝꘁꙍꙈ");
                             }
@@ -136,9 +136,9 @@ namespace Obsalin
                             var map = await Driver.WaitElementSafe("⨜⨜⩒⩨⩐⩜⩝⩇⩒⩚⩝⩀⨛⩳⩛⩁⩖⩕⨟⨔⩞⩒⩃⩀⨝⩔⩜⩜⩔⩟⩖⨝⩐⩜⩞⨔⨚⩮", true, 30000);
                             if (map != null)
                             {
-                                var map2 = await map.EvaluateFunctionAsync<string>("㋅㊀㊝㊞㊀㋅㊎㋈㋒㋅㋆", new object[] { map });
-                                item.Longitude = StringHelper.GetBetween(map2, "评评讕", "櫐");
-                                item.Latitude = StringHelper.GetBetween(map2, "䁯", "馦駺馽");
+                                var mapText = await map.EvaluateFunctionAsync<string>("㋅㊀㊝㊞㊀㋅㊎㋈㋒㋅㋆", new object[] { map });
+                                item.Longitude = StringHelper.GetBetween(mapText, "评评讕", "櫐");
+                                item.Latitude = StringHelper.GetBetween(mapText, "䁯", "馦駺馽");
                             }
                         }
 
@@ -153,18 +153,16 @@ namespace Obsalin
                         item.Category = Session.Category;
                         step = 16;
 
-                        var phoneFormat = Session.Cfg.PhoneFormat;
-                        var phoneInitial = StringHelper.GetBetween(phoneFormat, "ྨ", "柤");
+                        var phoneInitial = StringHelper.GetBetween(Session.Cfg.PhoneFormat, "ྨ", "柤");
                         step = 17;
 
                         if (!string.IsNullOrEmpty(item.Phone))
                         {
-                            var phone = item.Phone;
-                            if (!Regex.IsMatch(phone, "^\\+" + phoneInitial + "ᡇᡥ" + phoneInitial))
+                            if (!Regex.IsMatch(item.Phone, "^\\+" + phoneInitial + "ᡇᡥ" + phoneInitial))
                             {
                                 var regexRep = "챖찡챖챮챱" + phoneInitial.Replace("瓯", "").Length + "뙊";
-                                var realPA = Regex.Replace(item.Phone, regexRep, "");
-                                item.Phone = $"{phoneInitial}{realPA}";
+                                var localNumber = Regex.Replace(item.Phone, regexRep, "");
+                                item.Phone = $"{phoneInitial}{localNumber}";
                             }
                             item.Phone = item.Phone
                                     .ReplaceByEmpty("➵", "㨭", "ﭔ", "㘡", "덏", "窑");
@@ -175,12 +173,11 @@ namespace Obsalin
                         step = 18;
                         if (!string.IsNullOrEmpty(item.Phone2))
                         {
-                            var phone = item.Phone2;
-                            if (!Regex.IsMatch(phone, "^\\+" + phoneInitial + "ߍ߯" + phoneInitial))
+                            if (!Regex.IsMatch(item.Phone2, "^\\+" + phoneInitial + "ߍ߯" + phoneInitial))
                             {
                                 var regexRep = "\\+" + phoneInitial.Replace("호", "").Length + "藚";
-                                var realPA = Regex.Replace(item.Phone2, regexRep, "");
-                                item.Phone2 = $"{phoneInitial}{realPA}";
+                                var localNumber = Regex.Replace(item.Phone2, regexRep, "");
+                                item.Phone2 = $"{phoneInitial}{localNumber}";
                             }
                             item.Phone2 = item.Phone2
                               .ReplaceByEmpty("戟", "阮", "\uE7A2", "匁", "ꅴ", "飉");
